@@ -1,0 +1,1 @@
+<%@ Application Inherits="AlneDex.Web.Marketplace.MvcApplication" Language="C#" %>
