@@ -30,6 +30,7 @@ namespace AlneDex.Web.Marketplace
             RegisterArea(routes, "Prototype");
             RegisterArea(routes, "Users", "UserAccessDetail", "AlneDex.Mvc.Marketplace.Users.Controllers");
             RegisterArea(routes, "Users");
+            RegisterArea(routes, "Operations", "PublicOperationEdit", "AlneDex.Mvc.Community.Operations.Controllers");
             RegisterArea(routes, "Operations");
             RegisterArea(routes, "Companies", "CompanyRegister", "AlneDex.Mvc.Marketplace.Companies.Controllers");
             RegisterArea(routes, "Companies");
@@ -71,10 +72,6 @@ namespace AlneDex.Web.Marketplace
             RegisterArea(routes, "Resources");
             RegisterArea(routes, "SimpleQuestionnaire");
             RegisterArea(routes, "Eauctions");
-            // Operations is registered twice; this later entry points one controller at a
-            // different namespace and only applies where the earlier Operations routes do not
-            // already match.
-            RegisterArea(routes, "Operations", "PublicOperationEdit", "AlneDex.Mvc.Community.Operations.Controllers");
 
             RegisterArea(routes, "Common", "ConfigurationManagement", "AlneDex.Mvc.Marketplace.Common.Controllers");
             RegisterArea(routes, "Common", "PrivateArea");

@@ -30,6 +30,8 @@ namespace AlneDex.Web.Marketplace.Tests
         [InlineData("/Querybuilder/Query/Run", "Querybuilder", "Query", "Run", "Fenlalio.CommonLibrary.MvcBase.Querybuilder.Controllers")]
         [InlineData("/Common/LocationEdit/Edit/4", "Common", "LocationEdit", "Edit", "Fenlalio.CommonLibrary.MvcBase.Common.Controllers")]
         [InlineData("/Common/PrivateArea", "Common", "PrivateArea", "Index", "AlneDex.Mvc.Marketplace.Common.Controllers")]
+        [InlineData("/Operations/PublicOperationEdit/Edit/5", "Operations", "PublicOperationEdit", "Edit", "AlneDex.Mvc.Community.Operations.Controllers")]
+        [InlineData("/Operations/OperationList", "Operations", "OperationList", "Index", "AlneDex.Mvc.Marketplace.Operations.Controllers")]
         [InlineData("/Directory", "Directory", "Home", "Default", "AlneDex.Mvc.Community.Directory.Controllers")]
         public void PathGoesToAreaControllerAndNamespace(string path, string area, string controller, string action, string controllerNamespace)
         {
