@@ -2,7 +2,6 @@ using System.Collections.Specialized;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
-using AlneDex.Web.Marketplace;
 using Xunit;
 
 namespace AlneDex.Web.Marketplace.Tests
